@@ -47,6 +47,11 @@ namespace UnityEngine
             File.WriteAllLines(file, lines);
         }
 
+        public static void DeleteAll()
+        {
+            File.Delete(file);
+        }
+
         static List<string> Read()
         {
             return File.Exists(file) ? new List<string>(File.ReadAllLines(file)) : new List<string>();
