@@ -30,7 +30,7 @@ public static class Program
         string[] buttons = { "yes", "privacy", "show" };
         if (args.Length == 0 || Array.IndexOf(brands, args[0]) < 0 || Array.Exists(args[1..], arg => Array.IndexOf(buttons, arg) < 0))
         {
-            Console.WriteLine("usage: example <" + string.Join("|", brands) + "> [yes|privacy|show]...");
+            Console.WriteLine("usage: example <" + string.Join("|", brands) + "> [" + string.Join("|", buttons) + "]...");
             return 1;
         }
         ConsentScript script = Launch(Enum.Parse<ConsentScript.brand>(args[0]));
