@@ -45,7 +45,7 @@ public class ConsentScript : MonoBehaviour
         if(!showConsent())
         {
             //Initialize when consent seen
-            ConsoliAds.Instance.initialize(true);
+            ConsoliAds.Instance.initialize(getuserconsent());
             Debug.Log("Initailizing Consoli...");
         }
     }

@@ -66,6 +66,8 @@ public class ConsentScriptTests
         Assert.Contains("OpenURL: https://example.com/Vital/", output.ToString());
         Assert.False(ConsentScript.showConsent());
         Assert.False(ConsentScript.getuserconsent());
+        Program.Launch(ConsentScript.brand.Vital);
+        Assert.Contains("ads started, consent False", output.ToString());
     }
 
     [Fact]
