@@ -37,9 +37,7 @@ public class ConsentScript : MonoBehaviour
     void Start()
     {
         dialog.SetActive(showConsent());
-        // GetHashCode on an enum returns its underlying int, so this is the declaration order:
-        // Pelderix 0, Melrovik 5, IxvoRio 7; Titan, Pelvedor and Vital (2, 3, 6) share group 2.
-        // Reordering the enum changes which art a brand gets.
+        // GetHashCode on an enum returns its underlying int, so IntailizeDialog gets the brand's value.
         IntailizeDialog(selectedBrand.GetHashCode());
         // Ads start here only for returning users; first-time users start them from Yes().
         if(!showConsent())
@@ -52,7 +50,7 @@ public class ConsentScript : MonoBehaviour
 
     private void IntailizeDialog(int id)
     {
-        if(id == 0)
+        if(id == (int)brand.Pelderix)
         {
             bg.sprite = pelderixDialog;
             okButton.sprite = GssokButton;
@@ -63,7 +61,7 @@ public class ConsentScript : MonoBehaviour
             okButton.SetNativeSize();
             privacyButton.SetNativeSize();
         }
-        else if (id == 5)
+        else if (id == (int)brand.Melrovik)
         {
             bg.sprite = melrovikDialog;
             okButton.sprite = melrovikokButton;
@@ -73,7 +71,7 @@ public class ConsentScript : MonoBehaviour
             okButton.SetNativeSize();
             privacyButton.SetNativeSize();
         }
-        else if (id == 7)
+        else if (id == (int)brand.IxvoRio)
         {
             bg.sprite = theIxvoRioDialog;
             okButton.sprite = IxvoRiookButton;
@@ -83,7 +81,7 @@ public class ConsentScript : MonoBehaviour
             okButton.SetNativeSize();
             privacyButton.SetNativeSize();
         }
-        else if (id == 2 || id == 3 || id == 6)
+        else if (id == (int)brand.Titan || id == (int)brand.Pelvedor || id == (int)brand.Vital)
         {
             bg.sprite = group2Dialog;
             okButton.sprite = group2okButton;
