@@ -142,7 +142,6 @@ public class ConsentScript : MonoBehaviour
     public static bool getuserconsent()
     {
         // True only after Yes() has stored 1.
-        bool isConsentGiven = (PlayerPrefs.GetInt("setConsent", 0) == 0) ? false : true;
-        return isConsentGiven;
+        return PlayerPrefs.GetInt("setConsent", 0) != 0;
     }
 }
